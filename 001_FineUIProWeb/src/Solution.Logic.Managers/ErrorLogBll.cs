@@ -66,13 +66,13 @@ namespace Solution.Logic.Managers
                     object objCache = CacheHelper.GetCache(const_CacheKey);
                     if (objCache == null)
                     {
-                        IList<ErrorLog> list = GetList(false);
+                        IList<ErrorLog> list1 = GetList(false);
 
                         //将数据添加到缓存
-                        CacheHelper.SetCache(const_CacheKey, list);
+                        CacheHelper.SetCache(const_CacheKey, list1);
                         CacheHelper.SetCache(const_CacheKey_Date, DateTime.Now);
 
-                        return list;
+                        return list1;
                     }
                     return (IList<ErrorLog>) objCache;
                 }
@@ -240,7 +240,7 @@ namespace Solution.Logic.Managers
             {
                 return list == null ? null : list.First();
             }
-            return list == null ? null : list.AsQueryable().First(expression);
+            return list == null ? null : list.AsQueryable().FirstOrDefault(expression);
         }
 
         /// <summary>
@@ -306,7 +306,7 @@ namespace Solution.Logic.Managers
                 return;
             }
             IQueryable<ErrorLog> models = list.AsQueryable().Where(expression);
-            foreach (ErrorLog model in models)
+            foreach (ErrorLog model in models.ToList())
             {
                 list.Remove(model);
             }

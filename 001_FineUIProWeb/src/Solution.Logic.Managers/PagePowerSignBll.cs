@@ -260,7 +260,7 @@ namespace Solution.Logic.Managers
             }
             else
             {
-                return list == null ? null : list.AsQueryable().First(expression);
+                return list == null ? null : list.AsQueryable().FirstOrDefault(expression);
             }
         }
         
@@ -337,7 +337,7 @@ namespace Solution.Logic.Managers
             else
             {
                 var query = list.AsQueryable().Where(expression);
-                foreach (PagePowerSign model in query)
+                foreach (PagePowerSign model in query.ToList())
                 {
                     list.Remove(model);
                 }

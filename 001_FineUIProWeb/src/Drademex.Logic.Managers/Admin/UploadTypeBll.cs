@@ -194,7 +194,7 @@ namespace Solution.Logic.Managers
         {
             IList<UploadType> list = this.GetList();
             if (expression == null) { return list == null ? null : list.First(); }
-            return list == null ? null : list.AsQueryable().First(expression);
+            return list == null ? null : list.AsQueryable().FirstOrDefault(expression);
         }
         #endregion
 
@@ -254,7 +254,7 @@ namespace Solution.Logic.Managers
             if (expression == null) { this.DelAllCache(); return; }
 
             IQueryable<UploadType> listFind = list.AsQueryable().Where(expression);
-            foreach (UploadType model in listFind)
+            foreach (UploadType model in listFind.ToList())
             {
                 list.Remove(model);
             }

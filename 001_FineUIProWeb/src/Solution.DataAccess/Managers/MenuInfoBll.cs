@@ -248,7 +248,7 @@ namespace Solution.Logic.Managers
             {
                 return list == null ? null : list.First();
             }
-            return list == null ? null : list.AsQueryable().First(expression);
+            return list == null ? null : list.AsQueryable().FirstOrDefault(expression);
         }
 
         /// <summary>
@@ -327,7 +327,7 @@ namespace Solution.Logic.Managers
             }
 
             var data = list.AsQueryable().Where(expression);
-            foreach (var model in data)
+            foreach (var model in data.ToList())
             {
                 list.Remove(model);
             }

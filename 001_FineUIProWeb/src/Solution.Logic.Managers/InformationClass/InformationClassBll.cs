@@ -276,7 +276,7 @@ namespace Solution.Logic.Managers
         public Model.InformationClass GetModelForCache(Expression<Func<Model.InformationClass, bool>> expression)
         {
             var resultList = GetList();
-            return expression == null ? resultList == null ? null : resultList.First() : resultList == null ? null : resultList.AsQueryable().First(expression);
+            return expression == null ? resultList == null ? null : resultList.First() : resultList == null ? null : resultList.AsQueryable().FirstOrDefault(expression);
         }
 
         /// <summary>
@@ -342,7 +342,7 @@ namespace Solution.Logic.Managers
             else
             {
                 var queryIList = modelList.AsQueryable().Where(expression);
-                foreach (Model.InformationClass item in queryIList)
+                foreach (Model.InformationClass item in queryIList.ToList())
                 {
                     modelList.Remove(item);
                 }

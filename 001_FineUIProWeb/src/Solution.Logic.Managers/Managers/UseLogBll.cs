@@ -256,7 +256,7 @@ namespace Solution.Logic.Managers
             {
                 return list == null ? null : list.First();
             }
-			return list == null ? null : list.AsQueryable().First(expression);
+			return list == null ? null : list.AsQueryable().FirstOrDefault(expression);
 		}
 
 		#endregion
@@ -331,7 +331,7 @@ namespace Solution.Logic.Managers
                 return;
             }
 			var removeList = list.AsQueryable().Where(expression);
-			foreach (var item in removeList)
+			foreach (var item in removeList.ToList())
 			{
 				list.Remove(item);
 			}
@@ -1097,6 +1097,21 @@ Notes=model.Notes,
         {
             try
             {
+                HttpContext context = HttpContext.Current;
+                string managerCName = context.Session[DataAccess.DataModel.UseLogTable.Manager_CName] + "";
+                var menuInfo = MenuInfoBll.GetInstence().GetModelForCache(DataAccess.DataModel.MenuInfoTable.Url, context.Request.Path);
+
+                var model = new DataAccess.DataModel.UseLog
+                {
+                    AddDate = DateTime.Now,
+                    Manager_Id = ConvertHelper.Cint0(context.Session[DataAccess.DataModel.UseLogTable.Manager_Id]),
+                    Manager_CName = managerCName,
+                    Ip = context.Request.UserHostAddress,
+                    MenuInfo_Id = menuInfo == null ? 0 : menuInfo.Id,
+                    MenuInfo_Name = menuInfo == null ? "" : menuInfo.Name,
+                    Notes = useLogOccurrence.Replace("{0}", managerCName)
+                };
+                model.Save();
             }
             catch (Exception exp)
             {

@@ -9,6 +9,7 @@ using Solution.DataAccess.DataModel;
 using Solution.DataAccess.Model;
 using Solution.DataAccess.DbHelper;
 using Solution.DataAccess.DbHelper.ConditionFun;
+using Model = Solution.DataAccess.Model;
 
 namespace Solution.Logic.Managers
 {

@@ -13,6 +13,7 @@ using Solution.DataAccess.DataModel;
 using Solution.DataAccess.Model;
 using Solution.DataAccess.DbHelper;
 using Solution.DataAccess.DbHelper.ConditionFun;
+using Model = Solution.DataAccess.Model;
 
 namespace Solution.Logic.Managers
 {
@@ -252,7 +253,7 @@ namespace Solution.Logic.Managers
             {
                 return (model == null ? null : model.First());
             }
-            return (model == null ? null : model.AsQueryable().First(expression));
+            return (model == null ? null : model.AsQueryable().FirstOrDefault(expression));
         }
         #endregion
 
