@@ -2,6 +2,8 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Web.UI;
 using Xunit;
+using SubSonic;
+using SubSonic.DataProviders;
 using Solution.Logic.Managers;
 using DataModel = Solution.DataAccess.DataModel;
 
@@ -45,6 +47,15 @@ public class FieldTests
             positions.UpdateValue_For_Branch_Id(new Page(), 2, "Branch_Name", "北京");
             Assert.Equal(new[] { "北京", "北京", "旧" }, positions.GetList(false).Select(x => x.Branch_Name));
             Assert.Equal(new[] { "北京", "北京", "旧" }, positions.GetList().OrderBy(x => x.Id).Select(x => x.Branch_Name));
+
+            // through the view: the Position row changes, the view shows the branch's code
+            DataProvider.ExecuteQuery(new QueryCommand("INSERT INTO Branch (Code) VALUES ('B01'), ('B02')"));
+            var views = V_Position_BranchBll.GetInstence();
+            views.UpdateIsSetBranchPower(new Page(), 1, 1);
+            Assert.Equal(1, positions.GetModel(1, false).IsSetBranchPower);
+            Assert.Equal(1, views.GetModel(1).IsSetBranchPower);
+            Assert.Equal("B02", views.GetFieldValue(1, "Code"));
+            Assert.Equal("北京", views.GetBranch_Name(new Page(), 1, false));
 
             // no conditions: every row
             var types = UploadTypeBll.GetInstence();

@@ -63,16 +63,14 @@ namespace Solution.DataAccess.DataModel
         /// <param name="expression">删除条件</param>
         public static void Delete(Expression<Func<T, bool>> expression)
         {
-            QueryCommand command = new QueryCommand("");
-            List<string> ids = new List<string>();
-            foreach (T item in Find(expression))
-            {
-                ids.Add("@Id" + ids.Count);
-                command.AddParameter(ids.Last(), IdProperty.GetValue(item));
-            }
-            if (ids.Count == 0) return;
+            IList<T> items = Find(expression);
+            if (items.Count == 0) return;
 
-            command.CommandSql = "DELETE FROM `" + typeof(T).Name + "` WHERE `Id` IN (" + string.Join(",", ids) + ")";
+            QueryCommand command = new QueryCommand("DELETE FROM `" + typeof(T).Name + "` WHERE `Id` IN (" + string.Join(",", items.Select((item, i) => "@Id" + i)) + ")");
+            for (int i = 0; i < items.Count; i++)
+            {
+                command.AddParameter("@Id" + i, IdProperty.GetValue(items[i]));
+            }
             DataProvider.ExecuteQuery(command);
         }
         #endregion

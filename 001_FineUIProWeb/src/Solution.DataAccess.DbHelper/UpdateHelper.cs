@@ -23,8 +23,9 @@ namespace Solution.DataAccess.DbHelper
             List<string> sets = new List<string>();
             foreach (KeyValuePair<string, object> item in dic)
             {
-                sets.Add(item.Key + " = @s" + sets.Count);
-                command.AddParameter("@s" + (sets.Count - 1), item.Value);
+                string parameterName = "@s" + sets.Count;
+                sets.Add(item.Key + " = " + parameterName);
+                command.AddParameter(parameterName, item.Value);
             }
             command.CommandSql = "UPDATE `" + typeof(T).Name + "` SET " + string.Join(",", sets) + SelectHelper.GetWhere(wheres, command);
             return DataProvider.ExecuteQuery(command);
