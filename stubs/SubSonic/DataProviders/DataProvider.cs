@@ -12,7 +12,7 @@ namespace SubSonic.DataProviders
     /// </summary>
     public static class DataProvider
     {
-        public const string ConnectionStringName = "Solution";
+        private const string ConnectionStringName = "Solution";
 
         public static int ExecuteQuery(QueryCommand qry)
         {

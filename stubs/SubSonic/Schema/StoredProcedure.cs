@@ -11,11 +11,8 @@ namespace SubSonic.Schema
     {
         public StoredProcedure(string spName)
         {
-            Name = spName;
             Command = new QueryCommand(spName) { CommandType = CommandType.StoredProcedure };
         }
-
-        public string Name { get; private set; }
 
         public QueryCommand Command { get; private set; }
 
