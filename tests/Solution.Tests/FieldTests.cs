@@ -32,6 +32,10 @@ public class FieldTests
             Assert.Equal(1, menus.GetModel(menu.Id, false).IsMenu);
             Assert.Equal(0, menus.GetModel(menu.Id).IsMenu);
 
+            // id 0 (no such record) updates every row and the cache
+            menus.UpdateValue(new Page(), 0, "IsDisplay", 1);
+            Assert.Equal(1, menus.GetModel(menu.Id).IsDisplay);
+
             var classes = InformationClassBll.GetInstence();
             var informationClass = new DataModel.InformationClass { Name = "新闻", IsShow = 1 };
             classes.Save(new Page(), informationClass);
@@ -47,6 +51,7 @@ public class FieldTests
             positions.UpdateValue_For_Branch_Id(new Page(), 2, "Branch_Name", "北京");
             Assert.Equal(new[] { "北京", "北京", "旧" }, positions.GetList(false).Select(x => x.Branch_Name));
             Assert.Equal(new[] { "北京", "北京", "旧" }, positions.GetList().OrderBy(x => x.Id).Select(x => x.Branch_Name));
+            Assert.Equal("北京", positions.GetFieldValue("Branch_Name", "Branch_Id", 2));
 
             // through the view: the Position row changes, the view shows the branch's code
             DataProvider.ExecuteQuery(new QueryCommand("INSERT INTO Branch (Code) VALUES ('B01'), ('B02')"));
@@ -56,6 +61,7 @@ public class FieldTests
             Assert.Equal(1, views.GetModel(1).IsSetBranchPower);
             Assert.Equal("B02", views.GetFieldValue(1, "Code"));
             Assert.Equal("北京", views.GetBranch_Name(new Page(), 1, false));
+            Assert.Equal("北京", views.GetFieldValue("Branch_Name", "Code", "B02"));
 
             // no conditions: every row
             var types = UploadTypeBll.GetInstence();
@@ -82,11 +88,13 @@ public class FieldTests
             Assert.Equal("M2", menus.GetName(new Page(), 2));
             Assert.Equal("M2", menus.GetName(new Page(), 2, false));
             Assert.Equal("M4", menus.GetFieldValue("Name", "Url", "/M4.aspx", false));
+            Assert.Equal("M4", menus.GetFieldValue("Name", "Url", "/M4.aspx"));
             Assert.Equal("M5", menus.GetFieldValue("Name", "Id = 5"));
             Assert.Null(menus.GetFieldValue("Name", "Id = 9"));
             Assert.Equal(3, menus.GetFieldValue("Id", x => x.Name == "M3"));
             Assert.Equal("M1", UseLogBll.GetInstence().GetMenuInfo_Name(new Page(), 1));
             Assert.Equal("M1", UseLogBll.GetInstence().GetMenuInfo_Name(new Page(), 1, false));
+            Assert.Equal(2, UseLogBll.GetInstence().GetFieldValue("Id", "Notes", "Admin编辑MenuInfo记录成功，ID为【2】"));
 
             var classes = InformationClassBll.GetInstence();
             classes.Save(new Page(), new DataModel.InformationClass { Name = "关于我们", SeoKey = "about" });
@@ -94,11 +102,13 @@ public class FieldTests
             Assert.Equal("关于我们", classes.GetModel_BySeoKey(new Page(), "about", false).Name);
             Assert.Null(classes.GetModel_BySeoKey(new Page(), "missing"));
             Assert.Null(classes.GetModel_BySeoKey(new Page(), "missing", false));
+            Assert.Equal("关于我们", classes.GetFieldValue("Name", "SeoKey", "about"));
 
             var types = UploadTypeBll.GetInstence();
             types.Save(new Page(), new DataModel.UploadType { TypeKey = "Pic", Name = "图片" });
             Assert.Equal("图片", types.GetModel_ByTypeKey(new Page(), "Pic").Name);
             Assert.Null(types.GetModel_ByTypeKey(new Page(), "File"));
+            Assert.Equal("图片", types.GetFieldValue("Name", "TypeKey", "Pic"));
 
             var position = new DataModel.Position { Name = "经理", Branch_Name = "上海" };
             PositionBll.GetInstence().Save(new Page(), position);
@@ -109,6 +119,7 @@ public class FieldTests
             PagePowerSignBll.GetInstence().Save(new Page(), sign);
             Assert.Equal("添加", PagePowerSignBll.GetInstence().GetCName(new Page(), sign.Id));
             Assert.Equal("Add", PagePowerSignBll.GetInstence().GetEName(new Page(), sign.Id, false));
+            Assert.Equal("Add", PagePowerSignBll.GetInstence().GetFieldValue("EName", "CName", "添加"));
         });
     }
 }

@@ -49,6 +49,10 @@ public class LogTests
             Assert.Equal("http://127.0.0.1" + Site.PagePath, log.PageUrl);
             Assert.Equal("127.0.0.1", log.Ip);
             Assert.Equal(0, log.Type);
+
+            // a second failure: both rows share the IP
+            MenuInfoBll.GetInstence().GetDataTable(columns: new List<string> { "NoSuchColumn" });
+            Assert.Equal(log.Id, ErrorLogBll.GetInstence().GetFieldValue("Id", "Ip", "127.0.0.1"));
         });
     }
 }

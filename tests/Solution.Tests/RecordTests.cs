@@ -33,6 +33,10 @@ public class RecordTests
             Assert.Equal("系统管理", MenuInfoBll.GetInstence().GetModel(menu.Id, false).Name);
             Assert.Equal("系统管理", MenuInfoBll.GetInstence().GetModel(menu.Id).Name);
             Assert.Equal(1, MenuInfoBll.GetInstence().GetRecordCount());
+
+            // a row the database refuses (name too long) is reported to the caller
+            Assert.ThrowsAny<System.Exception>(() => MenuInfoBll.GetInstence().Save(new Page(), new DataModel.MenuInfo { Name = new string('x', 51) }));
+            Assert.ThrowsAny<System.Exception>(() => PositionBll.GetInstence().Save(new Page(), new DataModel.Position { Name = new string('x', 51) }));
         });
     }
 
@@ -54,6 +58,7 @@ public class RecordTests
             Assert.Equal(3, bll.GetModelForCache(DataModel.MenuInfoTable.Name, "C").Id);
             Assert.Equal(1, bll.GetModelForCache(x => x.Name == "A").Id);
             Assert.Equal(2, bll.Find(x => x.ParentId == 1).Count);
+            Assert.Equal(2, bll.GetModelForCache(DataModel.MenuInfoTable.ParentId, 1).Id);
             Assert.Null(bll.Find(x => x.ParentId == 9));
             Assert.True(bll.Exist(3));
             Assert.False(bll.Exist(4));

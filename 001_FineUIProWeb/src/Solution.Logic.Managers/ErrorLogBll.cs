@@ -169,43 +169,43 @@ namespace Solution.Logic.Managers
                         expression = (x => x.Id == (int) value);
                         break;
                     case "ErrTime":
-                        model = list.SingleOrDefault(x => x.ErrTime == (System.DateTime) value);
+                        model = list.FirstOrDefault(x => x.ErrTime == (System.DateTime) value);
                         expression = (x => x.ErrTime == (System.DateTime) value);
                         break;
                     case "BrowserVersion":
-                        model = list.SingleOrDefault(x => x.BrowserVersion == (string) value);
+                        model = list.FirstOrDefault(x => x.BrowserVersion == (string) value);
                         expression = (x => x.BrowserVersion == (string) value);
                         break;
                     case "BrowserType":
-                        model = list.SingleOrDefault(x => x.BrowserType == (string) value);
+                        model = list.FirstOrDefault(x => x.BrowserType == (string) value);
                         expression = (x => x.BrowserType == (string) value);
                         break;
                     case "Ip":
-                        model = list.SingleOrDefault(x => x.Ip == (string) value);
+                        model = list.FirstOrDefault(x => x.Ip == (string) value);
                         expression = (x => x.Ip == (string) value);
                         break;
                     case "PageUrl":
-                        model = list.SingleOrDefault(x => x.PageUrl == (string) value);
+                        model = list.FirstOrDefault(x => x.PageUrl == (string) value);
                         expression = (x => x.PageUrl == (string) value);
                         break;
                     case "ErrMessage":
-                        model = list.SingleOrDefault(x => x.ErrMessage == (string) value);
+                        model = list.FirstOrDefault(x => x.ErrMessage == (string) value);
                         expression = (x => x.ErrMessage == (string) value);
                         break;
                     case "ErrSource":
-                        model = list.SingleOrDefault(x => x.ErrSource == (string) value);
+                        model = list.FirstOrDefault(x => x.ErrSource == (string) value);
                         expression = (x => x.ErrSource == (string) value);
                         break;
                     case "StackTrace":
-                        model = list.SingleOrDefault(x => x.StackTrace == (string) value);
+                        model = list.FirstOrDefault(x => x.StackTrace == (string) value);
                         expression = (x => x.StackTrace == (string) value);
                         break;
                     case "HelpLink":
-                        model = list.SingleOrDefault(x => x.HelpLink == (string) value);
+                        model = list.FirstOrDefault(x => x.HelpLink == (string) value);
                         expression = (x => x.HelpLink == (string) value);
                         break;
                     case "Type":
-                        model = list.SingleOrDefault(x => x.Type == (byte) value);
+                        model = list.FirstOrDefault(x => x.Type == (byte) value);
                         expression = (x => x.Type == (byte) value);
                         break;
                     default:
@@ -607,6 +607,7 @@ namespace Solution.Logic.Managers
             {
                 string msg = "执行ErrorLogBll.Save()函数出错！";
                 CommonBll.WriteLog(msg, ex);
+                throw;
             }
         }
 
@@ -721,7 +722,7 @@ namespace Solution.Logic.Managers
                     }
                     else
                     {
-                        model = GetModelForCache(conditionColName, ConvertHelper.Cint0(value));
+                        model = GetModelForCache(conditionColName, value);
                         return GetFieldValue(model, colName);
                     }
                 }
@@ -848,7 +849,7 @@ namespace Solution.Logic.Managers
             {
                 ErrorLog model = GetModelForCache(id);
                 SetModelValue(model, dic);
-                SetModelForCache(model);
+                if (model != null) SetModelForCache(model); else DelAllCache();
             }
             UpdateValue(page, dic, wheres, content, false);
         }

@@ -201,25 +201,25 @@ namespace Solution.Logic.Managers
                         break;
                     case "PagePowerSignPublic_Id":
                         {
-                            model = list.SingleOrDefault(x => x.PagePowerSignPublic_Id == (int)value);
+                            model = list.FirstOrDefault(x => x.PagePowerSignPublic_Id == (int)value);
                             expression = x => x.PagePowerSignPublic_Id == (int)value;
                         }
                         break;
                     case "CName":
                         {
-                            model = list.SingleOrDefault(x => x.CName == (string)value);
+                            model = list.FirstOrDefault(x => x.CName == (string)value);
                             expression = x => x.CName == (string)value;
                         }
                         break;
                     case "EName":
                         {
-                            model = list.SingleOrDefault(x => x.EName == (string)value);
+                            model = list.FirstOrDefault(x => x.EName == (string)value);
                             expression = x => x.EName == (string)value;
                         }
                         break;
                     case "MenuInfo_Id":
                         {
-                            model = list.SingleOrDefault(x => x.MenuInfo_Id == (int)value);
+                            model = list.FirstOrDefault(x => x.MenuInfo_Id == (int)value);
                             expression = x => x.MenuInfo_Id == (int)value;
                         }
                         break;
@@ -680,6 +680,7 @@ namespace Solution.Logic.Managers
             {
                 string msg = "执行PagePowerSignBll.Save()函数出错！";
                 CommonBll.WriteLog(msg, ex);
+                throw;
             }
         }
 
@@ -814,7 +815,7 @@ namespace Solution.Logic.Managers
                         model = GetModelForCache(ConvertHelper.Cint0(value));
                         return GetFieldValue(model, conditionColName);
                     }
-                    model = GetModelForCache(conditionColName, ConvertHelper.Cint0(value));
+                    model = GetModelForCache(conditionColName, value);
                     return GetFieldValue(model, colName);
                 }
                 return GetFieldValue(colName, conditionColName, value, false);
@@ -940,7 +941,7 @@ namespace Solution.Logic.Managers
             {
                 PagePowerSign model = GetModelForCache(id);
                 SetModelValue(model, dic);
-                SetModelForCache(model);
+                if (model != null) SetModelForCache(model); else DelAllCache();
             }
             UpdateValue(page, dic, wheres, content, false);
         }

@@ -165,13 +165,13 @@ namespace Solution.Logic.Managers
                 switch (conditionColName)
                 {
                     case UploadTypeTable.Id: model = list.SingleOrDefault(x => x.Id == (int)value); expression = (x => x.Id == (int)value); break;
-                    case UploadTypeTable.TypeKey: model = list.SingleOrDefault(x => x.TypeKey == (string)value); expression = (x => x.TypeKey == (string)value); break;
-                    case UploadTypeTable.Name: model = list.SingleOrDefault(x => x.Name == (string)value); expression = (x => x.Name == (string)value); break;
-                    case UploadTypeTable.Ext: model = list.SingleOrDefault(x => x.Ext == (string)value); expression = (x => x.Ext == (string)value); break;
-                    case UploadTypeTable.IsSys: model = list.SingleOrDefault(x => x.IsSys == (byte)value); expression = (x => x.IsSys == (byte)value); break;
-                    case UploadTypeTable.Manager_Id: model = list.SingleOrDefault(x => x.Manager_Id == (int)value); expression = (x => x.Manager_Id == (int)value); break;
-                    case UploadTypeTable.Manager_CName: model = list.SingleOrDefault(x => x.Manager_CName == (string)value); expression = (x => x.Manager_CName == (string)value); break;
-                    case UploadTypeTable.UpdateDate: model = list.SingleOrDefault(x => x.UpdateDate == (DateTime)value); expression = (x => x.UpdateDate == (DateTime)value); break;
+                    case UploadTypeTable.TypeKey: model = list.FirstOrDefault(x => x.TypeKey == (string)value); expression = (x => x.TypeKey == (string)value); break;
+                    case UploadTypeTable.Name: model = list.FirstOrDefault(x => x.Name == (string)value); expression = (x => x.Name == (string)value); break;
+                    case UploadTypeTable.Ext: model = list.FirstOrDefault(x => x.Ext == (string)value); expression = (x => x.Ext == (string)value); break;
+                    case UploadTypeTable.IsSys: model = list.FirstOrDefault(x => x.IsSys == (byte)value); expression = (x => x.IsSys == (byte)value); break;
+                    case UploadTypeTable.Manager_Id: model = list.FirstOrDefault(x => x.Manager_Id == (int)value); expression = (x => x.Manager_Id == (int)value); break;
+                    case UploadTypeTable.Manager_CName: model = list.FirstOrDefault(x => x.Manager_CName == (string)value); expression = (x => x.Manager_CName == (string)value); break;
+                    case UploadTypeTable.UpdateDate: model = list.FirstOrDefault(x => x.UpdateDate == (DateTime)value); expression = (x => x.UpdateDate == (DateTime)value); break;
                     default: return null;
                 }
 
@@ -531,6 +531,7 @@ namespace Solution.Logic.Managers
             {
                 string errorInfo = "执行UploadTypeBll.Save()函数出错！";
                 CommonBll.WriteLog(errorInfo, ex);
+                throw;
             }
         }
         #endregion
@@ -653,7 +654,7 @@ namespace Solution.Logic.Managers
             {
                 if (CommonBll.IsUseCache())
                 {
-                    UploadType model = this.GetModelForCache(conditionColName, ConvertHelper.Cint0(value));
+                    UploadType model = this.GetModelForCache(conditionColName, value);
                     return GetFieldValue(model, colName);
                 }
                 else { return this.GetFieldValue(colName, conditionColName, value, false); }
@@ -758,7 +759,7 @@ namespace Solution.Logic.Managers
             {
                 UploadType model = this.GetModelForCache(id);
                 SetModelValue(model, dic);
-                this.SetModelForCache(model);
+                if (model != null) this.SetModelForCache(model); else this.DelAllCache();
             }
             this.UpdateValue(page, dic, wheres, content, false);
         }

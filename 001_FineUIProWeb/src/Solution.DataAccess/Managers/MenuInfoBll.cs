@@ -184,31 +184,31 @@ namespace Solution.Logic.Managers
                         expression = x => x.Id == (int)value;
                         break;
                     case DataModel.MenuInfoTable.Name:
-                        result = list.SingleOrDefault(x => x.Name == (string)value);
+                        result = list.FirstOrDefault(x => x.Name == (string)value);
                         expression = x => x.Name == (string)value;
                         break;
                     case DataModel.MenuInfoTable.Url:
-                        result = list.SingleOrDefault(x => x.Url == (string)value);
+                        result = list.FirstOrDefault(x => x.Url == (string)value);
                         expression = x => x.Url == (string)value;
                         break;
                     case DataModel.MenuInfoTable.ParentId:
-                        result = list.SingleOrDefault(x => x.ParentId == (int)value);
+                        result = list.FirstOrDefault(x => x.ParentId == (int)value);
                         expression = x => x.ParentId == (int)value;
                         break;
                     case DataModel.MenuInfoTable.Sort:
-                        result = list.SingleOrDefault(x => x.Sort == (int)value);
+                        result = list.FirstOrDefault(x => x.Sort == (int)value);
                         expression = x => x.Sort == (int)value;
                         break;
                     case DataModel.MenuInfoTable.Depth:
-                        result = list.SingleOrDefault(x => x.Depth == (int)value);
+                        result = list.FirstOrDefault(x => x.Depth == (int)value);
                         expression = x => x.Depth == (int)value;
                         break;
                     case DataModel.MenuInfoTable.IsDisplay:
-                        result = list.SingleOrDefault(x => x.IsDisplay == (byte)value);
+                        result = list.FirstOrDefault(x => x.IsDisplay == (byte)value);
                         expression = x => x.IsDisplay == (byte)value;
                         break;
                     case DataModel.MenuInfoTable.IsMenu:
-                        result = list.SingleOrDefault(x => x.IsMenu == (byte)value);
+                        result = list.FirstOrDefault(x => x.IsMenu == (byte)value);
                         expression = x => x.IsMenu == (byte)value;
                         break;
                     default:
@@ -665,6 +665,7 @@ namespace Solution.Logic.Managers
             {
                 string msg = "执行MenuInfoBll.Save()函数出错！";
                 CommonBll.WriteLog(msg, ex);
+                throw;
             }
         }
 
@@ -815,7 +816,7 @@ namespace Solution.Logic.Managers
             {
                 if (CommonBll.IsUseCache())
                 {
-                    MenuInfo model = GetModelForCache(conditionColName, ConvertHelper.Cint0(value));
+                    MenuInfo model = GetModelForCache(conditionColName, value);
                     return GetFieldValue(model, colName);
                 }
 
@@ -959,7 +960,7 @@ namespace Solution.Logic.Managers
             {
                 MenuInfo model = GetModelForCache(id);
                 SetModelValue(model, dic);
-                SetModelForCache(model);
+                if (model != null) SetModelForCache(model); else DelAllCache();
             }
 
 			UpdateValue(page, dic, wheres, content, false);

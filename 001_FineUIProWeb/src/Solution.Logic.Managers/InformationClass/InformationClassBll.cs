@@ -176,75 +176,75 @@ namespace Solution.Logic.Managers
                         expression = x => x.Id == (int)value;
                         break;
                     case "Name":
-                        model = modelList.SingleOrDefault(x => x.Name == (string)value);
+                        model = modelList.FirstOrDefault(x => x.Name == (string)value);
                         expression = x => x.Name == (string)value;
                         break;
                     case "Content":
-                        model = modelList.SingleOrDefault(x => x.Content == (string)value);
+                        model = modelList.FirstOrDefault(x => x.Content == (string)value);
                         expression = x => x.Content == (string)value;
                         break;
                     case "IsSys":
-                        model = modelList.SingleOrDefault(x => x.IsSys == (byte)value);
+                        model = modelList.FirstOrDefault(x => x.IsSys == (byte)value);
                         expression = x => x.IsSys == (byte)value;
                         break;
                     case "BigPicImg":
-                        model = modelList.SingleOrDefault(x => x.BigPicImg == (string)value);
+                        model = modelList.FirstOrDefault(x => x.BigPicImg == (string)value);
                         expression = x => x.BigPicImg == (string)value;
                         break;
                     case "SmallPicImg":
-                        model = modelList.SingleOrDefault(x => x.SmallPicImg == (string)value);
+                        model = modelList.FirstOrDefault(x => x.SmallPicImg == (string)value);
                         expression = x => x.SmallPicImg == (string)value;
                         break;
                     case "IsShow":
-                        model = modelList.SingleOrDefault(x => x.IsShow == (byte)value);
+                        model = modelList.FirstOrDefault(x => x.IsShow == (byte)value);
                         expression = x => x.IsShow == (byte)value;
                         break;
                     case "IsPage":
-                        model = modelList.SingleOrDefault(x => x.IsPage == (byte)value);
+                        model = modelList.FirstOrDefault(x => x.IsPage == (byte)value);
                         expression = x => x.IsPage == (byte)value;
                         break;
                     case "RootId":
-                        model = modelList.SingleOrDefault(x => x.RootId == (int)value);
+                        model = modelList.FirstOrDefault(x => x.RootId == (int)value);
                         expression = x => x.RootId == (int)value;
                         break;
                     case "ParentId":
-                        model = modelList.SingleOrDefault(x => x.ParentId == (int)value);
+                        model = modelList.FirstOrDefault(x => x.ParentId == (int)value);
                         expression = x => x.ParentId == (int)value;
                         break;
                     case "Depth":
-                        model = modelList.SingleOrDefault(x => x.Depth == (int)value);
+                        model = modelList.FirstOrDefault(x => x.Depth == (int)value);
                         expression = x => x.Depth == (int)value;
                         break;
                     case "Sort":
-                        model = modelList.SingleOrDefault(x => x.Sort == (int)value);
+                        model = modelList.FirstOrDefault(x => x.Sort == (int)value);
                         expression = x => x.Sort == (int)value;
                         break;
                     case "SeoTitle":
-                        model = modelList.SingleOrDefault(x => x.SeoTitle == (string)value);
+                        model = modelList.FirstOrDefault(x => x.SeoTitle == (string)value);
                         expression = x => x.SeoTitle == (string)value;
                         break;
                     case "SeoKey":
-                        model = modelList.SingleOrDefault(x => x.SeoKey == (string)value);
+                        model = modelList.FirstOrDefault(x => x.SeoKey == (string)value);
                         expression = x => x.SeoKey == (string)value;
                         break;
                     case "SeoDesc":
-                        model = modelList.SingleOrDefault(x => x.SeoDesc == (string)value);
+                        model = modelList.FirstOrDefault(x => x.SeoDesc == (string)value);
                         expression = x => x.SeoDesc == (string)value;
                         break;
                     case "AddDate":
-                        model = modelList.SingleOrDefault(x => x.AddDate == (DateTime)value);
+                        model = modelList.FirstOrDefault(x => x.AddDate == (DateTime)value);
                         expression = x => x.AddDate == (DateTime)value;
                         break;
                     case "Manager_Id":
-                        model = modelList.SingleOrDefault(x => x.Manager_Id == (int)value);
+                        model = modelList.FirstOrDefault(x => x.Manager_Id == (int)value);
                         expression = x => x.Manager_Id == (int)value;
                         break;
                     case "Manager_CName":
-                        model = modelList.SingleOrDefault(x => x.Manager_CName == (string)value);
+                        model = modelList.FirstOrDefault(x => x.Manager_CName == (string)value);
                         expression = x => x.Manager_CName == (string)value;
                         break;
                     case "UpdateDate":
-                        model = modelList.SingleOrDefault(x => x.UpdateDate == (DateTime)value);
+                        model = modelList.FirstOrDefault(x => x.UpdateDate == (DateTime)value);
                         expression = x => x.UpdateDate == (DateTime)value;
                         break;
                     default:
@@ -740,6 +740,7 @@ namespace Solution.Logic.Managers
             {
                 string strMsg = "执行InformationClassBll.Save()函数出错！";
                 CommonBll.WriteLog(strMsg, ex);
+                throw;
             }
         }
         /// <summary>
@@ -911,7 +912,7 @@ namespace Solution.Logic.Managers
                     }
                     else
                     {
-                        model = GetModelForCache(conditionColName, ConvertHelper.Cint0(value));
+                        model = GetModelForCache(conditionColName, value);
                         return GetFieldValue(model, colName);
                     }
                 }
@@ -1069,7 +1070,7 @@ namespace Solution.Logic.Managers
             {
                 Model.InformationClass model = GetModelForCache(id);
                 SetModelValue(model, dic);
-                SetModelForCache(model);
+                if (model != null) SetModelForCache(model); else DelAllCache();
             }
             UpdateValue(page, dic, wheres, content, false);
         }

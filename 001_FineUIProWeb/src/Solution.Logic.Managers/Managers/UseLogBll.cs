@@ -196,31 +196,31 @@ namespace Solution.Logic.Managers
 						expression = x => x.Id == (int)value;
 						break;
 					case "AddDate":
-						model = list.SingleOrDefault(x => x.AddDate == (DateTime)value);
+						model = list.FirstOrDefault(x => x.AddDate == (DateTime)value);
 						expression = x => x.AddDate == (DateTime)value;
 						break;
 					case "Manager_Id":
-						model = list.SingleOrDefault(x => x.Manager_Id == (int)value);
+						model = list.FirstOrDefault(x => x.Manager_Id == (int)value);
 						expression = x => x.Manager_Id == (int)value;
 						break;
 					case "Manager_CName":
-						model = list.SingleOrDefault(x => x.Manager_CName == (string)value);
+						model = list.FirstOrDefault(x => x.Manager_CName == (string)value);
 						expression = x => x.Manager_CName == (string)value;
 						break;
 					case "Ip":
-						model = list.SingleOrDefault(x => x.Ip == (string)value);
+						model = list.FirstOrDefault(x => x.Ip == (string)value);
 						expression = x => x.Ip == (string)value;
 						break;
 					case "MenuInfo_Id":
-						model = list.SingleOrDefault(x => x.MenuInfo_Id == (int)value);
+						model = list.FirstOrDefault(x => x.MenuInfo_Id == (int)value);
 						expression = x => x.MenuInfo_Id == (int)value;
 						break;
 					case "MenuInfo_Name":
-						model = list.SingleOrDefault(x => x.MenuInfo_Name == (string)value);
+						model = list.FirstOrDefault(x => x.MenuInfo_Name == (string)value);
 						expression = x => x.MenuInfo_Name == (string)value;
 						break;
 					case "Notes":
-						model = list.SingleOrDefault(x => x.Notes == (string)value);
+						model = list.FirstOrDefault(x => x.Notes == (string)value);
 						expression = x => x.Notes == (string)value;
 						break;
 					default:
@@ -649,6 +649,7 @@ Notes=model.Notes,
 			{
 				string errorMsg = "执行UseLogBll.Save()函数出错！";
 				CommonBll.WriteLog(errorMsg, exp);
+				throw;
 			}
 		}
 
@@ -797,7 +798,7 @@ Notes=model.Notes,
                     }
                     else
                     {
-                        model = GetModelForCache(conditionColName, ConvertHelper.Cint0(value));
+                        model = GetModelForCache(conditionColName, value);
                         return GetFieldValue(model, colName);
                     }
                 }
@@ -934,7 +935,7 @@ Notes=model.Notes,
             {
                 var model = GetModelForCache(id);
                 SetModelValue(model, dic);
-                SetModelForCache(model);
+                if (model != null) SetModelForCache(model); else DelAllCache();
             }
             UpdateValue(page, dic, wheres, content, false);
         }

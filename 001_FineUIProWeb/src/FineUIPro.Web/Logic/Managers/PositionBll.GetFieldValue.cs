@@ -57,7 +57,7 @@ namespace Solution.Logic.Managers
                     }
                     else
                     {
-                        model = this.GetModelForCache(conditionColName, ConvertHelper.Cint0(value));
+                        model = this.GetModelForCache(conditionColName, value);
                         return this.GetFieldValue(model, colName);
                     }
                 }

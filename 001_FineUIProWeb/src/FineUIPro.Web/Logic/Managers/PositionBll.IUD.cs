@@ -42,7 +42,7 @@ namespace Solution.Logic.Managers
             {
                 string cs = "执行PositionBll.Save()函数出错！";
                 CommonBll.WriteLog(cs, ex);
-                return;
+                throw;
             }
         }
         #endregion
@@ -218,7 +218,7 @@ namespace Solution.Logic.Managers
             {
                 var model = this.GetModelForCache(id);
                 this.SetModelValue(model, dic);
-                this.SetModelForCache(model);
+                if (model != null) this.SetModelForCache(model); else this.DelAllCache();
             }
 
             this.UpdateValue(page, dic, wheres, content, false);

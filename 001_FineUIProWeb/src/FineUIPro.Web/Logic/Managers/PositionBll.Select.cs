@@ -164,47 +164,47 @@ namespace Solution.Logic.Managers
                         expression = x => x.Id == (int)value;
                         break;
                     case DataAccess.DataModel.PositionTable.Name:       //Position表-职位名称
-                        model = modelList.SingleOrDefault<Model.Position>(x => x.Name == (string)value);
+                        model = modelList.FirstOrDefault<Model.Position>(x => x.Name == (string)value);
                         expression = x => x.Name == (string)value;
                         break;
                     case DataAccess.DataModel.PositionTable.Branch_Id:       //Position表-分公司ID
-                        model = modelList.SingleOrDefault<Model.Position>(x => x.Branch_Id == (int)value);
+                        model = modelList.FirstOrDefault<Model.Position>(x => x.Branch_Id == (int)value);
                         expression = x => x.Branch_Id == (int)value;
                         break;
                     case DataAccess.DataModel.PositionTable.Branch_Code:       //Position表-分公司编号
-                        model = modelList.SingleOrDefault<Model.Position>(x => x.Branch_Code == (string)value);
+                        model = modelList.FirstOrDefault<Model.Position>(x => x.Branch_Code == (string)value);
                         expression = x => x.Branch_Code == (string)value;
                         break;
                     case DataAccess.DataModel.PositionTable.Branch_Name:       //Position表-分公司名称
-                        model = modelList.SingleOrDefault<Model.Position>(x => x.Branch_Name == (string)value);
+                        model = modelList.FirstOrDefault<Model.Position>(x => x.Branch_Name == (string)value);
                         expression = x => x.Branch_Name == (string)value;
                         break;
                     case DataAccess.DataModel.PositionTable.PagePower:       //Position表-页面权限
-                        model = modelList.SingleOrDefault<Model.Position>(x => x.PagePower == (string)value);
+                        model = modelList.FirstOrDefault<Model.Position>(x => x.PagePower == (string)value);
                         expression = x => x.PagePower == (string)value;
                         break;
                     case DataAccess.DataModel.PositionTable.ControlPower:       //Position表-控件权限
-                        model = modelList.SingleOrDefault<Model.Position>(x => x.ControlPower == (string)value);
+                        model = modelList.FirstOrDefault<Model.Position>(x => x.ControlPower == (string)value);
                         expression = x => x.ControlPower == (string)value;
                         break;
                     case DataAccess.DataModel.PositionTable.IsSetBranchPower:       //Position表-是否设置了分公司权限
-                        model = modelList.SingleOrDefault<Model.Position>(x => x.IsSetBranchPower == (byte)value);
+                        model = modelList.FirstOrDefault<Model.Position>(x => x.IsSetBranchPower == (byte)value);
                         expression = x => x.IsSetBranchPower == (byte)value;
                         break;
                     case DataAccess.DataModel.PositionTable.SetBranchCode:       //Position表-分公司权限编号
-                        model = modelList.SingleOrDefault<Model.Position>(x => x.SetBranchCode == (string)value);
+                        model = modelList.FirstOrDefault<Model.Position>(x => x.SetBranchCode == (string)value);
                         expression = x => x.SetBranchCode == (string)value;
                         break;
                     case DataAccess.DataModel.PositionTable.Manager_Id:       //Position表-更新用户ID
-                        model = modelList.SingleOrDefault<Model.Position>(x => x.Manager_Id == (int)value);
+                        model = modelList.FirstOrDefault<Model.Position>(x => x.Manager_Id == (int)value);
                         expression = x => x.Manager_Id == (int)value;
                         break;
                     case DataAccess.DataModel.PositionTable.Manager_CName:       //Position表-更新用户姓名
-                        model = modelList.SingleOrDefault<Model.Position>(x => x.Manager_CName == (string)value);
+                        model = modelList.FirstOrDefault<Model.Position>(x => x.Manager_CName == (string)value);
                         expression = x => x.Manager_CName == (string)value;
                         break;
                     case DataAccess.DataModel.PositionTable.UpdateDate:       //Position表-更新日期
-                        model = modelList.SingleOrDefault<Model.Position>(x => x.UpdateDate == (DateTime)value);
+                        model = modelList.FirstOrDefault<Model.Position>(x => x.UpdateDate == (DateTime)value);
                         expression = x => x.UpdateDate == (DateTime)value;
                         break;
                     default:

@@ -181,7 +181,7 @@ namespace Solution.Logic.Managers
                 switch (conditionColName)
                 {
                     case "Code":
-                        model = l.SingleOrDefault(x => x.Code == (string)value);
+                        model = l.FirstOrDefault(x => x.Code == (string)value);
                         expression = x => x.Code == (string)value;
                         break;
                     case "Id":
@@ -189,47 +189,47 @@ namespace Solution.Logic.Managers
                         expression = x => x.Id == (int)value;
                         break;
                     case "Name":
-                        model = l.SingleOrDefault(x => x.Name == (string)value);
+                        model = l.FirstOrDefault(x => x.Name == (string)value);
                         expression = x => x.Name == (string)value;
                         break;
                     case "Branch_Id":
-                        model = l.SingleOrDefault(x => x.Branch_Id == (int)value);
+                        model = l.FirstOrDefault(x => x.Branch_Id == (int)value);
                         expression = x => x.Branch_Id == (int)value;
                         break;
                     case "Branch_Code":
-                        model = l.SingleOrDefault(x => x.Branch_Code == (string)value);
+                        model = l.FirstOrDefault(x => x.Branch_Code == (string)value);
                         expression = x => x.Branch_Code == (string)value;
                         break;
                     case "Branch_Name":
-                        model = l.SingleOrDefault(x => x.Branch_Name == (string)value);
+                        model = l.FirstOrDefault(x => x.Branch_Name == (string)value);
                         expression = x => x.Branch_Name == (string)value;
                         break;
                     case "PagePower":
-                        model = l.SingleOrDefault(x => x.PagePower == (string)value);
+                        model = l.FirstOrDefault(x => x.PagePower == (string)value);
                         expression = x => x.PagePower == (string)value;
                         break;
                     case "ControlPower":
-                        model = l.SingleOrDefault(x => x.ControlPower == (string)value);
+                        model = l.FirstOrDefault(x => x.ControlPower == (string)value);
                         expression = x => x.ControlPower == (string)value;
                         break;
                     case "IsSetBranchPower":
-                        model = l.SingleOrDefault(x => x.IsSetBranchPower == (byte)value);
+                        model = l.FirstOrDefault(x => x.IsSetBranchPower == (byte)value);
                         expression = x => x.IsSetBranchPower == (byte)value;
                         break;
                     case "SetBranchCode":
-                        model = l.SingleOrDefault(x => x.SetBranchCode == (string)value);
+                        model = l.FirstOrDefault(x => x.SetBranchCode == (string)value);
                         expression = x => x.SetBranchCode == (string)value;
                         break;
                     case "Manager_Id":
-                        model = l.SingleOrDefault(x => x.Manager_Id == (int)value);
+                        model = l.FirstOrDefault(x => x.Manager_Id == (int)value);
                         expression = x => x.Manager_Id == (int)value;
                         break;
                     case "Manager_CName":
-                        model = l.SingleOrDefault(x => x.Manager_CName == (string)value);
+                        model = l.FirstOrDefault(x => x.Manager_CName == (string)value);
                         expression = x => x.Manager_CName == (string)value;
                         break;
                     case "UpdateDate":
-                        model = l.SingleOrDefault(x => x.UpdateDate == (DateTime)value);
+                        model = l.FirstOrDefault(x => x.UpdateDate == (DateTime)value);
                         expression = x => x.UpdateDate == (DateTime)value;
                         break;
                     default:
@@ -724,6 +724,7 @@ namespace Solution.Logic.Managers
             {
                 string msg = "执行V_Position_BranchBll.Save()函数出错！";
                 CommonBll.WriteLog(msg, ex);
+                throw;
             }
 		}
 		#endregion
@@ -856,7 +857,7 @@ namespace Solution.Logic.Managers
                         m = GetModelForCache(ConvertHelper.Cint0(value));
                         return GetFieldValue(m, conditionColName);
                     }
-                    m = GetModelForCache(conditionColName, ConvertHelper.Cint0(value));
+                    m = GetModelForCache(conditionColName, value);
                     return GetFieldValue(m, colName);
                 }
                 return GetFieldValue(colName, conditionColName, value, false);
@@ -984,7 +985,7 @@ namespace Solution.Logic.Managers
             {
                 V_Position_Branch v = this.GetModelForCache(id);
                 this.SetModelValue(v, dic);
-                this.SetModelForCache(v);
+                if (v != null) this.SetModelForCache(v); else this.DelAllCache();
             }
             this.UpdateValue(page, dic, wheres, content, false);
         }
