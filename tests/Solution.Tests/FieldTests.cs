@@ -85,6 +85,7 @@ public class FieldTests
             }
             Assert.Equal("M2", menus.GetFieldValue(2, "Name"));
             Assert.Equal("M2", menus.GetFieldValue(2, "Name", false));
+            Assert.Equal("M2", menus.GetFieldValue("Name", "Id", "2"));
             Assert.Equal("M2", menus.GetName(new Page(), 2));
             Assert.Equal("M2", menus.GetName(new Page(), 2, false));
             Assert.Equal("M4", menus.GetFieldValue("Name", "Url", "/M4.aspx", false));

@@ -722,7 +722,7 @@ namespace Solution.Logic.Managers
                     }
                     else
                     {
-                        model = GetModelForCache(conditionColName, value);
+                        model = GetModelForCache(conditionColName, conditionColName == ErrorLogTable.Id ? ConvertHelper.Cint0(value) : value);
                         return GetFieldValue(model, colName);
                     }
                 }

@@ -815,7 +815,7 @@ namespace Solution.Logic.Managers
                         model = GetModelForCache(ConvertHelper.Cint0(value));
                         return GetFieldValue(model, conditionColName);
                     }
-                    model = GetModelForCache(conditionColName, value);
+                    model = GetModelForCache(conditionColName, conditionColName == PagePowerSignTable.Id ? ConvertHelper.Cint0(value) : value);
                     return GetFieldValue(model, colName);
                 }
                 return GetFieldValue(colName, conditionColName, value, false);

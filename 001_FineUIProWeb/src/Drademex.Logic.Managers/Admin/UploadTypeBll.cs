@@ -654,7 +654,7 @@ namespace Solution.Logic.Managers
             {
                 if (CommonBll.IsUseCache())
                 {
-                    UploadType model = this.GetModelForCache(conditionColName, value);
+                    UploadType model = this.GetModelForCache(conditionColName, conditionColName == UploadTypeTable.Id ? ConvertHelper.Cint0(value) : value);
                     return GetFieldValue(model, colName);
                 }
                 else { return this.GetFieldValue(colName, conditionColName, value, false); }

@@ -816,7 +816,7 @@ namespace Solution.Logic.Managers
             {
                 if (CommonBll.IsUseCache())
                 {
-                    MenuInfo model = GetModelForCache(conditionColName, value);
+                    MenuInfo model = GetModelForCache(conditionColName, conditionColName == Solution.DataAccess.DataModel.MenuInfoTable.Id ? ConvertHelper.Cint0(value) : value);
                     return GetFieldValue(model, colName);
                 }
 

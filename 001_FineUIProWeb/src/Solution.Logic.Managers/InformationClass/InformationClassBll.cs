@@ -912,7 +912,7 @@ namespace Solution.Logic.Managers
                     }
                     else
                     {
-                        model = GetModelForCache(conditionColName, value);
+                        model = GetModelForCache(conditionColName, conditionColName == DataModel.InformationClassTable.Id ? ConvertHelper.Cint0(value) : value);
                         return GetFieldValue(model, colName);
                     }
                 }

@@ -798,7 +798,7 @@ Notes=model.Notes,
                     }
                     else
                     {
-                        model = GetModelForCache(conditionColName, value);
+                        model = GetModelForCache(conditionColName, conditionColName == DataAccess.DataModel.UseLogTable.Id ? ConvertHelper.Cint0(value) : value);
                         return GetFieldValue(model, colName);
                     }
                 }

@@ -57,7 +57,7 @@ namespace Solution.Logic.Managers
                     }
                     else
                     {
-                        model = this.GetModelForCache(conditionColName, value);
+                        model = this.GetModelForCache(conditionColName, conditionColName == PositionTable.Id ? ConvertHelper.Cint0(value) : value);
                         return this.GetFieldValue(model, colName);
                     }
                 }

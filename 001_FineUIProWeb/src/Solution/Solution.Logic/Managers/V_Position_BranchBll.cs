@@ -857,7 +857,7 @@ namespace Solution.Logic.Managers
                         m = GetModelForCache(ConvertHelper.Cint0(value));
                         return GetFieldValue(m, conditionColName);
                     }
-                    m = GetModelForCache(conditionColName, value);
+                    m = GetModelForCache(conditionColName, conditionColName == Solution.DataAccess.DataModel.V_Position_BranchTable.Id ? ConvertHelper.Cint0(value) : value);
                     return GetFieldValue(m, colName);
                 }
                 return GetFieldValue(colName, conditionColName, value, false);
