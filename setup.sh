@@ -10,4 +10,4 @@ if ! dpkg -s mono-complete mariadb-server >/dev/null 2>&1; then
   DEBIAN_FRONTEND=noninteractive $SUDO apt-get install -y mono-complete mariadb-server
 fi
 $SUDO mariadb-admin ping >/dev/null 2>&1 || $SUDO service mariadb start
-$SUDO mariadb < 001_FineUIProWeb/sql/Solution.sql
+$SUDO mariadb < sql/Solution.sql
