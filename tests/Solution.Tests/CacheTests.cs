@@ -7,7 +7,7 @@ using Solution.DataAccess.DbHelper;
 using Solution.Logic.Managers;
 using DataModel = Solution.DataAccess.DataModel;
 
-/// <summary>J12 cache life.</summary>
+/// <summary>Cache life.</summary>
 public class CacheTests
 {
     [Fact]

@@ -7,7 +7,7 @@ using SubSonic.DataProviders;
 using Solution.Logic.Managers;
 using DataModel = Solution.DataAccess.DataModel;
 
-/// <summary>J6 column updates, J7 single fields and names.</summary>
+/// <summary>Column updates, single fields and names.</summary>
 public class FieldTests
 {
     [Fact]

@@ -8,7 +8,7 @@ using Xunit;
 using Solution.Logic.Managers;
 using DataModel = Solution.DataAccess.DataModel;
 
-/// <summary>J3 grid binding, J8 sorting.</summary>
+/// <summary>Grid binding and sorting.</summary>
 public class GridTests
 {
     private static int[] Ids(FineUI.Grid grid)

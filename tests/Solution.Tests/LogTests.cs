@@ -5,7 +5,7 @@ using Xunit;
 using Solution.Logic.Managers;
 using DataModel = Solution.DataAccess.DataModel;
 
-/// <summary>J9 use log, J10 error log.</summary>
+/// <summary>Use log and error log.</summary>
 public class LogTests
 {
     [Fact]

@@ -5,7 +5,7 @@ using Xunit;
 using Solution.Logic.Managers;
 using DataModel = Solution.DataAccess.DataModel;
 
-/// <summary>J11 removing a class picture.</summary>
+/// <summary>Removing a class picture.</summary>
 public class PictureTests
 {
     [Fact]

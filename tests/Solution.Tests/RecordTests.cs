@@ -9,7 +9,7 @@ using Solution.DataAccess.DbHelper.ConditionFun;
 using Solution.Logic.Managers;
 using DataModel = Solution.DataAccess.DataModel;
 
-/// <summary>J1 read, J2 DataTable, J4 save, J5 delete.</summary>
+/// <summary>Reading, DataTable queries, saving and deleting records.</summary>
 public class RecordTests
 {
     [Fact]

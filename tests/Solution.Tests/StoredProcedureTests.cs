@@ -6,7 +6,7 @@ using SubSonic;
 using SubSonic.DataProviders;
 using Solution.DataAccess.DataModel;
 
-/// <summary>J13 traffic-statistics stored procedures.</summary>
+/// <summary>Traffic-statistics stored procedures.</summary>
 public class StoredProcedureTests
 {
     private static DataTable Read(string sql)
