@@ -137,10 +137,10 @@ namespace Solution.Logic.Managers
                 var model = GetModelForCache(x => x.Id == id);
                 if (model == null)
                 {
-                    var listModel = DataModel.InformationClass.SingleOrDefault(x => x.Id == id);
-                    if (listModel == null)
+                    var dataModel = DataModel.InformationClass.SingleOrDefault(x => x.Id == id);
+                    if (dataModel == null)
                         return null;
-                    model = Transform(listModel);
+                    model = Transform(dataModel);
                     return model;
                 }
                 else
@@ -254,10 +254,10 @@ namespace Solution.Logic.Managers
                 if (model == null)
                 {
                     #region 从数据库查找
-                    DataAccess.DataModel.InformationClass listModel = Solution.DataAccess.DataModel.InformationClass.SingleOrDefault(expression);
-                    if (listModel == null)
+                    DataAccess.DataModel.InformationClass dataModel = Solution.DataAccess.DataModel.InformationClass.SingleOrDefault(expression);
+                    if (dataModel == null)
                         return null;
-                    model = Transform(listModel);
+                    model = Transform(dataModel);
                     return model;
                     #endregion
                 }

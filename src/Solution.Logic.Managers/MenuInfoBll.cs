@@ -495,7 +495,7 @@ namespace Solution.Logic.Managers
 		/// 搜索
 		/// </summary>
 		/// <param name="expression">条件</param>
-		/// <returns>查询absList</returns>
+		/// <returns>查询结果</returns>
         public IList<MenuInfo> Find(Expression<Func<MenuInfo, bool>> expression)
 		{
 			IList<MenuInfo> list = GetList();

@@ -159,7 +159,7 @@ namespace Solution.Logic.Managers
         {
             try
             {
-                PagePowerSign model = GetModelForCache(empt => empt.Id == id);
+                PagePowerSign model = GetModelForCache(x => x.Id == id);
                 if (model == null)
                 {
                     Solution.DataAccess.DataModel.PagePowerSign pagePowerSign = Solution.DataAccess.DataModel.PagePowerSign.SingleOrDefault(x => x.Id == id);
@@ -404,7 +404,7 @@ namespace Solution.Logic.Managers
 
 
         /// <summary>
-        /// 把实体类列表转换成数据库中的(ISt Model --> IList Table)
+        /// 把实体类列表转换成数据库中的(IList Model --> IList Table)
         /// </summary>
         public IList<Solution.DataAccess.DataModel.PagePowerSign> Transform(IList<PagePowerSign> sourceList)
         {
@@ -482,8 +482,8 @@ namespace Solution.Logic.Managers
             }
             else
             {
-                SelectHelper delHelper = new SelectHelper();
-                return delHelper.GetRecordCount<Solution.DataAccess.DataModel.PagePowerSign>(null, false);
+                SelectHelper helper = new SelectHelper();
+                return helper.GetRecordCount<Solution.DataAccess.DataModel.PagePowerSign>(null, false);
             }
         }
 
@@ -493,8 +493,8 @@ namespace Solution.Logic.Managers
         /// <param name="wheres">查询过滤条件集合</param>
         public int GetRecordCount(List<SqlqueryCondition> wheres)
         {
-            SelectHelper delHelper = new SelectHelper();
-            return delHelper.GetRecordCount<Solution.DataAccess.DataModel.PagePowerSign>(wheres, false);
+            SelectHelper helper = new SelectHelper();
+            return helper.GetRecordCount<Solution.DataAccess.DataModel.PagePowerSign>(wheres, false);
         }
 
         /// <summary>
@@ -565,8 +565,8 @@ namespace Solution.Logic.Managers
         {
             try
             {
-                SelectHelper delHelper = new SelectHelper();
-                return delHelper.SelectDataTable<Solution.DataAccess.DataModel.PagePowerSign>(norepeat, top, columns, pageIndex, pageSize, wheres, sorts);
+                SelectHelper helper = new SelectHelper();
+                return helper.SelectDataTable<Solution.DataAccess.DataModel.PagePowerSign>(norepeat, top, columns, pageIndex, pageSize, wheres, sorts);
             }
             catch (Exception ex)
             {
@@ -598,7 +598,7 @@ namespace Solution.Logic.Managers
                     grid.Rows.Clear();
                     return;
                 }
-                grid.DataSource = this.GetDataTable(false, 0, null, pageIndex, pageSize, wheres, sorts); ;
+                grid.DataSource = this.GetDataTable(false, 0, null, pageIndex, pageSize, wheres, sorts);
                 grid.DataBind();
             }
             catch (Exception ex)
@@ -858,8 +858,8 @@ namespace Solution.Logic.Managers
         /// <param name="wheres">条件语句</param>
         public object GetFieldValue(string colName, List<SqlqueryCondition> wheres)
         {
-            SelectHelper delHelper = new SelectHelper();
-            return delHelper.GetColumnsValue<Solution.DataAccess.DataModel.PagePowerSign>(colName, wheres, null);
+            SelectHelper helper = new SelectHelper();
+            return helper.GetColumnsValue<Solution.DataAccess.DataModel.PagePowerSign>(colName, wheres, null);
         }
 
 
@@ -904,8 +904,8 @@ namespace Solution.Logic.Managers
         /// <param name="content"></param>
         public void UpdateValue(Page page, Dictionary<string, object> dic, List<SqlqueryCondition> wheres = null, string content = "", bool isCache = true)
         {
-            UpdateHelper delHelper = new UpdateHelper();
-            delHelper.Update<Solution.DataAccess.DataModel.PagePowerSign>(dic, wheres);
+            UpdateHelper helper = new UpdateHelper();
+            helper.Update<Solution.DataAccess.DataModel.PagePowerSign>(dic, wheres);
             if (isCache && CommonBll.IsUseCache())
             {
                 DelAllCache();

@@ -40,8 +40,8 @@ namespace Solution.Logic.Managers
             }
             catch (Exception ex)
             {
-                string cs = "执行PositionBll.Save()函数出错！";
-                CommonBll.WriteLog(cs, ex);
+                string msg = "执行PositionBll.Save()函数出错！";
+                CommonBll.WriteLog(msg, ex);
                 throw;
             }
         }

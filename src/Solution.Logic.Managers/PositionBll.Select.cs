@@ -22,7 +22,7 @@ namespace Solution.Logic.Managers
     /// </summary>
     public partial class PositionBll : LogicBase
     {
-        #region 根据条件获取表记录,list<Model>を取得
+        #region 根据条件获取表记录,获取list<Model>
         /// <summary>
         /// 根据条件获取表记录,若isCache为true则从缓存获取有效数据
         /// </summary>
@@ -248,12 +248,12 @@ namespace Solution.Logic.Managers
         /// <returns></returns>
         public Model.Position GetModelForCache(Expression<Func<Model.Position, bool>> expression)
         {
-            IList<Model.Position> model = this.GetList(true);              //从缓存中获取实体数据
+            IList<Model.Position> list = this.GetList(true);              //从缓存中获取实体数据
             if (expression == null)
             {
-                return (model == null ? null : model.First());
+                return (list == null ? null : list.First());
             }
-            return (model == null ? null : model.AsQueryable().FirstOrDefault(expression));
+            return (list == null ? null : list.AsQueryable().FirstOrDefault(expression));
         }
         #endregion
 
@@ -479,10 +479,10 @@ namespace Solution.Logic.Managers
             IList<Model.Position> list = this.GetList(true);
             if (list == null) { return null; }
 
-            var model = list.AsQueryable().Where(expression);
-            if (!model.Any()) return null;
+            var query = list.AsQueryable().Where(expression);
+            if (!query.Any()) return null;
 
-            return model.ToList();
+            return query.ToList();
         }
         #endregion
 
