@@ -238,7 +238,7 @@ namespace Solution.Logic.Managers
             IList<ErrorLog> list = GetList();
             if (expression == null)
             {
-                return list == null ? null : list.First();
+                return list == null ? null : list.FirstOrDefault();
             }
             return list == null ? null : list.AsQueryable().FirstOrDefault(expression);
         }
@@ -595,12 +595,13 @@ namespace Solution.Logic.Managers
         {
             try
             {
+                bool isAdd = model.Id == 0;
                 model.Save();
                 if (CommonBll.IsUseCache() && isCache)
                 {
                     SetModelForCache(model);
                 }
-                UseLogBll.GetInstence().Save(page, "{0}" + (model.Id == 0 ? "添加" : "编辑") + "ErrorLog记录成功，ID为【" +
+                UseLogBll.GetInstence().Save(page, "{0}" + (isAdd ? "添加" : "编辑") + "ErrorLog记录成功，ID为【" +
                                                    model.Id + "】");
             }
             catch (Exception ex)
@@ -632,7 +633,7 @@ namespace Solution.Logic.Managers
         /// </summary>
         public void Delete(Page page, int[] id)
         {
-            if (id == null) return;
+            if (id == null || id.Length == 0) return;
             string strId = string.Join(",", id);
             string strWhere = string.Format("delete from {0} where {1} in ({2})", ErrorLogTable.TableName,
                                             ErrorLogTable.Id, strId);

@@ -276,7 +276,7 @@ namespace Solution.Logic.Managers
         public Model.InformationClass GetModelForCache(Expression<Func<Model.InformationClass, bool>> expression)
         {
             var resultList = GetList();
-            return expression == null ? resultList == null ? null : resultList.First() : resultList == null ? null : resultList.AsQueryable().FirstOrDefault(expression);
+            return expression == null ? resultList == null ? null : resultList.FirstOrDefault() : resultList == null ? null : resultList.AsQueryable().FirstOrDefault(expression);
         }
 
         /// <summary>
@@ -723,6 +723,7 @@ namespace Solution.Logic.Managers
         {
             try
             {
+                bool isAdd = model.Id == 0;
                 model.Save();
 
                 #region 更新缓存
@@ -733,7 +734,7 @@ namespace Solution.Logic.Managers
                 #endregion
 
                 #region 保存日志
-                UseLogBll.GetInstence().Save(page, "{0}" + (model.Id == 0 ? "添加" : "编辑") + "InformationClass记录成功，ID为【" + model.Id + "】");
+                UseLogBll.GetInstence().Save(page, "{0}" + (isAdd ? "添加" : "编辑") + "InformationClass记录成功，ID为【" + model.Id + "】");
                 #endregion
             }
             catch (Exception ex)
@@ -773,7 +774,7 @@ namespace Solution.Logic.Managers
         /// <param name="Ids">记录ID</param>
         public void Delete(Page page, int[] id)
         {
-            if (id == null)
+            if (id == null || id.Length == 0)
                 return;
             //拼接ID为一个字符
             string ids = string.Join(",", id);

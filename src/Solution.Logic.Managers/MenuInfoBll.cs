@@ -246,7 +246,7 @@ namespace Solution.Logic.Managers
             var list = GetList();
             if (expression == null)
             {
-                return list == null ? null : list.First();
+                return list == null ? null : list.FirstOrDefault();
             }
             return list == null ? null : list.AsQueryable().FirstOrDefault(expression);
         }
@@ -652,6 +652,7 @@ namespace Solution.Logic.Managers
         {
             try
             {
+                bool isAdd = model.Id == 0;
                 model.Save();
 
                 if (CommonBll.IsUseCache() && isCache)
@@ -659,7 +660,7 @@ namespace Solution.Logic.Managers
                     SetModelForCache(model);
                 }
 
-                UseLogBll.GetInstence().Save(page, "{0}" + (model.Id == 0 ? "添加" : "编辑") + "MenuInfo记录成功，ID为【" + model.Id + "】");               
+                UseLogBll.GetInstence().Save(page, "{0}" + (isAdd ? "添加" : "编辑") + "MenuInfo记录成功，ID为【" + model.Id + "】");               
             }
             catch (Exception ex)
             {
@@ -695,7 +696,7 @@ namespace Solution.Logic.Managers
 		/// <param name="id">主键，Id集合</param>
 		public void Delete(System.Web.UI.Page page, int[] id)
 		{
-			if(id == null) return;
+			if(id == null || id.Length == 0) return;
 
 			string primaryKeyIds = String.Join(",", id);
             string strSql = string.Format("delete from {0} where {1} in ({2})", DataModel.MenuInfoTable.TableName, DataModel.MenuInfoTable.Id, primaryKeyIds);

@@ -256,7 +256,7 @@ namespace Solution.Logic.Managers
             IList<PagePowerSign> list = GetList(true);
             if (expression == null)
             {
-                return list == null ? null : list.First();
+                return list == null ? null : list.FirstOrDefault();
             }
             else
             {
@@ -669,12 +669,13 @@ namespace Solution.Logic.Managers
         {
             try
             {
+                bool isAdd = model.Id == 0;
                 model.Save();
                 if (CommonBll.IsUseCache() && isCache)
                 {
                     SetModelForCache(model);
                 }
-                UseLogBll.GetInstence().Save(page, "{0}" + (model.Id == 0 ? "添加" : "编辑") + "PagePowerSign记录成功，ID为【" + model.Id + "】");
+                UseLogBll.GetInstence().Save(page, "{0}" + (isAdd ? "添加" : "编辑") + "PagePowerSign记录成功，ID为【" + model.Id + "】");
             }
             catch (Exception ex)
             {
@@ -712,7 +713,7 @@ namespace Solution.Logic.Managers
         /// <param name="id">主键id</param>
         public void Delete(Page page, int[] id)
         {
-            if (id == null) return;
+            if (id == null || id.Length == 0) return;
             string allIds = string.Join(",", id);
             string sql = string.Format(@"delete from {0} where {1} in ({2})", PagePowerSignTable.TableName, PagePowerSignTable.Id, allIds);
             DeleteHelper delHelper = new DeleteHelper();
@@ -1021,7 +1022,7 @@ namespace Solution.Logic.Managers
         /// <param name="id">外键id</param>
         public void DeleteByPagePowerSignPublic_Id(Page page, int[] id)
         {
-            if (id == null) return;
+            if (id == null || id.Length == 0) return;
             string allIds = string.Join(",", id);
             string sql = string.Format(@"delete from {0} where {1} in ({2})", PagePowerSignTable.TableName, PagePowerSignTable.PagePowerSignPublic_Id, allIds);
             DeleteHelper delHelper = new DeleteHelper();
@@ -1166,7 +1167,7 @@ namespace Solution.Logic.Managers
         /// <param name="id">外键id</param>
         public void DeleteByMenuInfo_Id(Page page, int[] id)
         {
-            if (id == null) return;
+            if (id == null || id.Length == 0) return;
             string allIds = string.Join(",", id);
             string sql = string.Format(@"delete from {0} where {1} in ({2})", PagePowerSignTable.TableName, PagePowerSignTable.MenuInfo_Id, allIds);
             DeleteHelper delHelper = new DeleteHelper();

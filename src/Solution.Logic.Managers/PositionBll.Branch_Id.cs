@@ -44,7 +44,7 @@ namespace Solution.Logic.Managers
         /// <param name="id"></param>
         public void DeleteByBranch_Id(Page page, int[] id)
         {
-            if (id == null) { return; }
+            if (id == null || id.Length == 0) { return; }
 
             string strIds = String.Join(",", id);
             string sqlText = string.Format("delete from {0} where {1} in ({2})", PositionTable.TableName, PositionTable.Branch_Id, strIds);

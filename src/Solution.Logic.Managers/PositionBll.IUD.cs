@@ -28,6 +28,7 @@ namespace Solution.Logic.Managers
         {
             try
             {
+                bool isAdd = model.Id == 0;
                 model.Save();             //更新数据到数据库
 
                 if (CommonBll.IsUseCache() && isCache)
@@ -36,7 +37,7 @@ namespace Solution.Logic.Managers
                 }
 
 
-                UseLogBll.GetInstence().Save(page, "{0}" + (model.Id == 0 ? "添加" : "编辑") + "Position记录成功，ID为【" + model.Id + "】");
+                UseLogBll.GetInstence().Save(page, "{0}" + (isAdd ? "添加" : "编辑") + "Position记录成功，ID为【" + model.Id + "】");
             }
             catch (Exception ex)
             {
@@ -77,7 +78,7 @@ namespace Solution.Logic.Managers
         /// <param name="id"></param>
         public void Delete(Page page, int[] id)
         {
-            if (id == null) { return; }
+            if (id == null || id.Length == 0) { return; }
 
             string strIds = String.Join(",", id);
             string sqlText = string.Format("delete from {0} where {1} in ({2})", PositionTable.TableName, PositionTable.Id, strIds);

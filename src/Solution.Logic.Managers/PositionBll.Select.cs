@@ -251,7 +251,7 @@ namespace Solution.Logic.Managers
             IList<Model.Position> list = this.GetList(true);              //从缓存中获取实体数据
             if (expression == null)
             {
-                return (list == null ? null : list.First());
+                return (list == null ? null : list.FirstOrDefault());
             }
             return (list == null ? null : list.AsQueryable().FirstOrDefault(expression));
         }

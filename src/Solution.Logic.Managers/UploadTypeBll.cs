@@ -193,7 +193,7 @@ namespace Solution.Logic.Managers
         public UploadType GetModelForCache(Expression<Func<UploadType, bool>> expression)
         {
             IList<UploadType> list = this.GetList();
-            if (expression == null) { return list == null ? null : list.First(); }
+            if (expression == null) { return list == null ? null : list.FirstOrDefault(); }
             return list == null ? null : list.AsQueryable().FirstOrDefault(expression);
         }
         #endregion
@@ -520,12 +520,13 @@ namespace Solution.Logic.Managers
         {
             try
             {
+                bool isAdd = model.Id == 0;
                 model.Save();
                 if (CommonBll.IsUseCache() && isCache)
                 {
                     this.SetModelForCache(model);
                 }
-                UseLogBll.GetInstence().Save(page, "{0}" + (model.Id == 0 ? "添加" : "编辑") + "UploadType记录成功，ID为【" + model.Id + "】");
+                UseLogBll.GetInstence().Save(page, "{0}" + (isAdd ? "添加" : "编辑") + "UploadType记录成功，ID为【" + model.Id + "】");
             }
             catch (Exception ex)
             {
@@ -559,7 +560,7 @@ namespace Solution.Logic.Managers
         /// </summary>
         public void Delete(System.Web.UI.Page page, int[] id)
         {
-			if (id == null) return;
+			if (id == null || id.Length == 0) return;
             string ids = string.Join(",", id);
             string sqlString = string.Format("delete from {0} where {1} in ({2})",
                 UploadTypeTable.TableName, UploadTypeTable.Id, ids);

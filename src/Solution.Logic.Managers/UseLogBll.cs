@@ -254,7 +254,7 @@ namespace Solution.Logic.Managers
 			IList<Solution.DataAccess.Model.UseLog> list = GetList();
             if (expression == null)
             {
-                return list == null ? null : list.First();
+                return list == null ? null : list.FirstOrDefault();
             }
 			return list == null ? null : list.AsQueryable().FirstOrDefault(expression);
 		}
@@ -638,12 +638,13 @@ Notes=model.Notes,
 		{
 			try
 			{
+				bool isAdd = model.Id == 0;
 				model.Save();
                 if (CommonBll.IsUseCache() && isCache)
                 {
                     SetModelForCache(model);
                 }
-				UseLogBll.GetInstence().Save(page, "{0}" + (model.Id == 0 ? "添加" : "编辑") + "UseLog记录成功，ID为【" + model.Id + "】");
+				UseLogBll.GetInstence().Save(page, "{0}" + (isAdd ? "添加" : "编辑") + "UseLog记录成功，ID为【" + model.Id + "】");
 			}
 			catch (Exception exp)
 			{
@@ -682,7 +683,7 @@ Notes=model.Notes,
         /// </summary>
         public void Delete(System.Web.UI.Page page, int[] id)
 		{
-            if (id == null) return;
+            if (id == null || id.Length == 0) return;
 			string ids = string.Join(",", id);
 			string sql = string.Format("delete from {0} where {1} in ({2})", DataAccess.DataModel.UseLogTable.TableName, DataAccess.DataModel.UseLogTable.Id, ids);
 			DeleteHelper dh = new DeleteHelper();
@@ -997,7 +998,7 @@ Notes=model.Notes,
         /// </summary>
         public void DeleteByMenuInfo_Id(System.Web.UI.Page page, int[] id)
         {
-            if (id == null) return;
+            if (id == null || id.Length == 0) return;
             string ids = string.Join(",", id);
             string sql = string.Format("delete from {0} where {1} in ({2})", DataAccess.DataModel.UseLogTable.TableName, DataAccess.DataModel.UseLogTable.MenuInfo_Id, ids);
             DeleteHelper dh = new DeleteHelper();

@@ -713,12 +713,13 @@ namespace Solution.Logic.Managers
         {
             try
             {
+                bool isAdd = model.Id == 0;
                 model.Save();
                 if (CommonBll.IsUseCache() && isCache)
                 {
                     this.SetModelForCache(model);
                 }
-                UseLogBll.GetInstence().Save(page, "{0}" + (model.Id == 0 ? "添加" : "编辑") + "V_Position_Branch记录成功，ID为【" + model.Id + "】");
+                UseLogBll.GetInstence().Save(page, "{0}" + (isAdd ? "添加" : "编辑") + "V_Position_Branch记录成功，ID为【" + model.Id + "】");
             }
             catch (Exception ex)
             {
@@ -753,7 +754,7 @@ namespace Solution.Logic.Managers
         /// <param name="id"></param>
         public void Delete(Page page, int[] id)
         {
-			if (id == null)
+			if (id == null || id.Length == 0)
                 return;
 				
 			string ids = string.Join(",",id);
@@ -1053,7 +1054,7 @@ namespace Solution.Logic.Managers
         /// </summary>
         public void DeleteByBranch_Id(Page page, int[] id)
         {
-            if (id == null)
+            if (id == null || id.Length == 0)
                 return;
 
             string ids = string.Join(",", id);

@@ -95,7 +95,7 @@ public class FieldTests
             Assert.Equal(3, menus.GetFieldValue("Id", x => x.Name == "M3"));
             Assert.Equal("M1", UseLogBll.GetInstence().GetMenuInfo_Name(new Page(), 1));
             Assert.Equal("M1", UseLogBll.GetInstence().GetMenuInfo_Name(new Page(), 1, false));
-            Assert.Equal(2, UseLogBll.GetInstence().GetFieldValue("Id", "Notes", "Admin编辑MenuInfo记录成功，ID为【2】"));
+            Assert.Equal(2, UseLogBll.GetInstence().GetFieldValue("Id", "Notes", "Admin添加MenuInfo记录成功，ID为【2】"));
 
             var classes = InformationClassBll.GetInstence();
             classes.Save(new Page(), new DataModel.InformationClass { Name = "关于我们", SeoKey = "about" });

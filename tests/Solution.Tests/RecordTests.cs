@@ -1,6 +1,8 @@
+using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Linq;
+using System.Linq.Expressions;
 using System.Web.UI;
 using Xunit;
 using SubSonic.Query;
@@ -33,6 +35,9 @@ public class RecordTests
             Assert.Equal("系统管理", MenuInfoBll.GetInstence().GetModel(menu.Id, false).Name);
             Assert.Equal("系统管理", MenuInfoBll.GetInstence().GetModel(menu.Id).Name);
             Assert.Equal(1, MenuInfoBll.GetInstence().GetRecordCount());
+            var notes = UseLogBll.GetInstence().GetList(false).Select(x => x.Notes).ToList();
+            Assert.Contains("Admin添加MenuInfo记录成功，ID为【" + menu.Id + "】", notes);
+            Assert.Contains("Admin编辑MenuInfo记录成功，ID为【" + menu.Id + "】", notes);
 
             // a row the database refuses (name too long) is reported to the caller
             Assert.ThrowsAny<System.Exception>(() => MenuInfoBll.GetInstence().Save(new Page(), new DataModel.MenuInfo { Name = new string('x', 51) }));
@@ -46,6 +51,7 @@ public class RecordTests
         Site.Run(() =>
         {
             var bll = MenuInfoBll.GetInstence();
+            Assert.Null(bll.GetModelForCache((Expression<Func<Solution.DataAccess.Model.MenuInfo, bool>>)null));
             foreach (var name in new[] { "A", "B", "C" })
             {
                 bll.Save(new Page(), new DataModel.MenuInfo { Name = name, ParentId = name == "A" ? 0 : 1 });
@@ -112,6 +118,7 @@ public class RecordTests
 
             bll.Delete(new Page(), 7);
             bll.Delete(new Page(), new[] { 5, 6 });
+            bll.Delete(new Page(), new int[0]);
             bll.Delete(new Page(), x => x.Name == "P4");
             bll.DeleteByBranch_Id(new Page(), 1);
             Assert.Equal(new[] { 3 }, bll.GetList(false).Select(x => x.Id));
